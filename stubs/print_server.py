@@ -11,7 +11,7 @@ class Handler(BaseHTTPRequestHandler):
             return self.send_error(404)
         session = json.loads(self.rfile.read(int(self.headers["Content-Length"])))["session"]
         jobs = JOBS.get(session)
-        reply = {"msg": "%d 个打印任务" % len(jobs), "data": jobs} if jobs else {"msg": "会话不存在", "data": []}
+        reply = {"msg": "%d 个打印任务" % len(jobs), "data": jobs} if jobs is not None else {"msg": "会话不存在", "data": []}
         self.send_response(200)
         self.end_headers()
         self.wfile.write(json.dumps(reply).encode())
