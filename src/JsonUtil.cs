@@ -40,6 +40,8 @@ namespace IxlaNix
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream());
             string strResult = reader.ReadToEnd();          
+            reader.Close();
+            response.Close();
             DaltaviaInnerResponse result = (DaltaviaInnerResponse)JsonConvert.DeserializeObject(strResult, typeof(DaltaviaInnerResponse));
             return result;
         }
