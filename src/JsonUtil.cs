@@ -42,8 +42,7 @@ namespace IxlaNix
             string strResult = reader.ReadToEnd();          
             reader.Close();
             response.Close();
-            DaltaviaInnerResponse result = (DaltaviaInnerResponse)JsonConvert.DeserializeObject(strResult, typeof(DaltaviaInnerResponse));
-            return result;
+            return JsonConvert.DeserializeObject<DaltaviaInnerResponse>(strResult);
         }
 
     }
